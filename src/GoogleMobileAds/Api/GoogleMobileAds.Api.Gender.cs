@@ -1,0 +1,21 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Gender specification for NativeAd.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Gender is unknown.
+        /// </summary>
+        Unknown,
+        /// <summary>
+        /// Gender is male.
+        /// </summary>
+        Male,
+        /// <summary>
+        /// Gender is female.
+        /// </summary>
+        Female,
+    }
+}

@@ -1,0 +1,142 @@
+using UnityEngine;
+using System.Collections;
+
+using UnityEngine.UI;
+
+public class PlayerScript5 : MonoBehaviour {
+
+	public Animator FinalAnim;
+    public Slider mySpeed;
+    public GameObject mainCam, tempCam;
+    public GameObject[] spawnsPoint, Passengers;
+    GameObject tempGameobject;
+    bool isPos;
+
+    void Start()
+    {
+        Destroy(transform.GetComponent<PlayerScript2>());
+        Destroy(transform.GetComponent<PlayerScript3>());
+        Destroy(transform.GetComponent<PlayerScript4>());
+        Destroy(transform.GetComponent<PlayerScript6>());
+        Destroy(transform.GetComponent<PlayerScript7>());
+        Destroy(transform.GetComponent<PlayerScript8>());
+        isPos = false;
+    }
+
+
+    void Update()
+    {
+        if (isPos)
+        {
+            transform.position = Vector3.Lerp(transform.position, tempGameobject.transform.position, 0.03f);
+            transform.rotation = tempGameobject.transform.rotation;
+        }
+
+    }
+
+
+    void OnTriggerEnter(Collider col)
+    {
+
+        if (col.CompareTag("stop"))
+        {
+            col.gameObject.SetActive(false);
+
+            tempGameobject = this.gameObject;
+            mySpeed.value = 0;
+            Vector3 temp = GetComponent<Rigidbody>().velocity;
+            temp.z = 0;
+            temp.x = 0;
+            GetComponent<Rigidbody>().velocity = temp;
+            isPos = true;
+            StartCoroutine(setPos());
+        }
+        if (col.CompareTag("stop2"))
+        {
+            col.gameObject.SetActive(false);
+
+            tempGameobject = spawnsPoint[0];
+            mySpeed.value = 0;
+            Vector3 temp = GetComponent<Rigidbody>().velocity;
+            temp.z = 0;
+            temp.x = 0;
+            GetComponent<Rigidbody>().velocity = temp;
+            isPos = true;
+            StartCoroutine(setPos2());
+        }
+        else if (col.CompareTag("stoplast"))
+        {
+            col.gameObject.SetActive(false);
+
+            tempGameobject = spawnsPoint[1];
+            mySpeed.value = 0;
+            Vector3 temp = GetComponent<Rigidbody>().velocity;
+            temp.z = 0;
+            temp.x = 0;
+            GetComponent<Rigidbody>().velocity = temp;
+            isPos = true;
+            StartCoroutine(setPosLast());
+        }
+    }
+    IEnumerator setPos()
+    {
+
+        GamePlay.stop = true;
+        yield return new WaitForSeconds(1);
+        mainCam.SetActive(false);
+        tempCam.SetActive(true);
+        FinalAnim.SetBool("door", true);
+        Passengers[0].GetComponent<PassengerScript>().enabled = true;
+        Passengers[0].GetComponent<ClimbUP>().enabled = true;
+
+        Passengers[1].GetComponent<PassengerScript>().enabled = true;
+        Passengers[1].GetComponent<ClimbUP>().enabled = true;
+
+        yield return new WaitForSeconds(10);
+        isPos = false;
+        yield return new WaitForSeconds(1);
+        mainCam.SetActive(true);
+        tempCam.SetActive(false);
+        FinalAnim.SetBool("door", false);
+    }
+    IEnumerator setPos2()
+    {
+        GamePlay.stop2 = true;
+        yield return new WaitForSeconds(5);
+        mainCam.SetActive(false);
+        tempCam.SetActive(true);
+        FinalAnim.SetBool("door", true);
+
+
+        Passengers[2].SetActive(true);
+
+
+
+        yield return new WaitForSeconds(10);
+        isPos = false;
+        yield return new WaitForSeconds(2);
+        mainCam.SetActive(true);
+        tempCam.SetActive(false);
+        FinalAnim.SetBool("door", false);
+    }
+    IEnumerator setPosLast()
+    {
+        GamePlay.stoplast = true;
+        yield return new WaitForSeconds(5);
+        mainCam.SetActive(false);
+        tempCam.SetActive(true);
+        FinalAnim.SetBool("door", true);
+
+
+        Passengers[3].SetActive(true);
+
+
+
+        yield return new WaitForSeconds(10);
+        isPos = false;
+        yield return new WaitForSeconds(2);
+        mainCam.SetActive(true);
+        tempCam.SetActive(false);
+        FinalAnim.SetBool("door", false);
+    }
+}
