@@ -15,7 +15,6 @@ public class TimerTest : MonoBehaviour
 		// The text must be written before it is parsed below. For an unlisted level or mode, the
 		// text keeps its Inspector value, which must parse as an integer.
 		LevelsTimer();
-		// The free mode still counts down, but its timer image is not shown.
 		if(MainMenu.myMode != MainMenu.mode.free)
 		{
 			timeImg.SetActive(true);
@@ -41,7 +40,7 @@ public class TimerTest : MonoBehaviour
 	}
 	public void LevelsTimer()
 	{
-		if(MainMenu.myMode == MainMenu.mode.free)
+		if(MainMenu.myMode == MainMenu.mode.checkpoint)
 		{
 			if(MainMenu.levelNo == 1)
 			{

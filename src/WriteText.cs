@@ -21,7 +21,6 @@ public class WriteText : MonoBehaviour
 	
 	void Start()
 	{
-		// stringIndex is static, so outside the two listed modes it keeps its previous value.
 		selectStringMethod();
 		// The length is taken once, from the string chosen above.
 		myLength =strings[stringIndex].Length;
@@ -77,7 +76,7 @@ public class WriteText : MonoBehaviour
 	}
 	void selectStringMethod()
 	{
-		if(MainMenu.myMode == MainMenu.mode.free)
+		if(MainMenu.myMode == MainMenu.mode.checkpoint)
 		{
 			stringIndex =0;
 		}
