@@ -47,6 +47,7 @@ public static partial class Example
     {
         foreach (string name in names)
         {
+            // Level buttons after the first start locked; LevelLockImages unlocks them.
             Tap(name, parent, () => menu.MenuSelection(name), !name.StartsWith("Level") || name == "Level1");
         }
     }
@@ -195,6 +196,8 @@ public static partial class Example
         checkpoints.chkSound = bus.AddComponent<AudioSource>();
         checkpoints.levelComplete = completePanel;
         checkpoints.checkPoints = new GameObject[0];
+        // Levels 9 and 10 count down checkPoints5 and checkPoints7 (PlayerScripts) while their own
+        // checkpoints are the ones on the road.
         GameObject[][] sets = Enumerable.Range(1, 10).Select(n => Enumerable.Range(1, 3).Select(k => CheckpointIn(levels[n - 1], n, k)).ToArray()).ToArray();
         checkpoints.checkPoints1 = sets[0];
         checkpoints.checkPoints2 = sets[1];

@@ -31,7 +31,7 @@ public static class AdsScript
     {
         if (banner == null)
         {
-            banner = new BannerClient();
+            banner = new AdViewClient();
             banner.CreateBannerView(adUnitId, new AdSize(), AdPosition.TopRight);
             banner.LoadAd(new AdRequest());
         }
@@ -95,7 +95,7 @@ public static class AdsScript
     {
         if (ad == null)
         {
-            ad = new NativeExpressAdClient();
+            ad = new AdViewClient();
             ad.CreateNativeExpressAdView(adUnitId, new AdSize(), position);
             ad.LoadAd(new AdRequest());
         }

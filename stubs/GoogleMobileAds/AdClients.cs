@@ -1,6 +1,6 @@
-// Stand-in for the ad service (ads are not rebuilt; no network): the clients behind the
-// first commit's IBannerClient and INativeExpressAdClient, and one for full-screen ads. Each
-// show and hide is written to the log.
+// Stand-in for the ad service (ads are not rebuilt; no network): the client behind the first
+// commit's IBannerClient and INativeExpressAdClient, and one for full-screen ads. Each show and
+// hide is written to the log.
 using GoogleMobileAds.Api;
 using UnityEngine;
 
@@ -8,9 +8,12 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Common
 {
-    internal class BannerClient : IBannerClient
+    /// <summary>
+    /// One ad view on screen, a banner or a native express ad, named by its kind and position.
+    /// </summary>
+    internal class AdViewClient : IBannerClient, INativeExpressAdClient
     {
-        AdPosition position;
+        string view;
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -20,7 +23,12 @@ namespace GoogleMobileAds.Common
 
         public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
-            this.position = position;
+            view = "banner " + position;
+        }
+
+        public void CreateNativeExpressAdView(string adUnitId, AdSize adSize, AdPosition position)
+        {
+            view = "native " + position;
         }
 
         public void LoadAd(AdRequest request)
@@ -29,46 +37,26 @@ namespace GoogleMobileAds.Common
 
         public void ShowBannerView()
         {
-            Debug.Log("ad shown: banner " + position);
-        }
-
-        public void HideBannerView()
-        {
-            Debug.Log("ad hidden: banner " + position);
-        }
-
-        public void DestroyBannerView()
-        {
-        }
-    }
-
-    internal class NativeExpressAdClient : INativeExpressAdClient
-    {
-        AdPosition position;
-
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
-        public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
-
-        public void CreateNativeExpressAdView(string adUnitId, AdSize adSize, AdPosition position)
-        {
-            this.position = position;
-        }
-
-        public void LoadAd(AdRequest request)
-        {
+            Debug.Log("ad shown: " + view);
         }
 
         public void ShowNativeExpressAdView()
         {
-            Debug.Log("ad shown: native " + position);
+            ShowBannerView();
+        }
+
+        public void HideBannerView()
+        {
+            Debug.Log("ad hidden: " + view);
         }
 
         public void HideNativeExpressAdView()
         {
-            Debug.Log("ad hidden: native " + position);
+            HideBannerView();
+        }
+
+        public void DestroyBannerView()
+        {
         }
 
         public void DestroyNativeExpressAdView()
