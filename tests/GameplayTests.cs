@@ -205,6 +205,16 @@ public class GameplayTests : Play
     }
 
     [Fact]
+    public void ALoadedSceneHasRunStartBeforeTheNextTap()
+    {
+        Enter("Free");
+        Run("click Pause", "click Restart", "click Pause", "wait 1");
+        Assert.Equal(0, Time.timeScale);
+        Run("click Menu", "click Play");
+        Assert.Equal("ad hidden: native BottomRight", Log.ToString().Split('\n').Last(l => l.Contains("native")).TrimEnd());
+    }
+
+    [Fact]
     public void NextPlaysTheFollowingLevelRestartReplaysItMenuGoesBack()
     {
         Start("Checkpoint", 1);
@@ -230,8 +240,6 @@ public class GameplayTests : Play
         Assert.Equal(0, Count(CompleteOrPauseAd));
         Enter("Free");
         Run("click Pause", "click Menu");
-        Assert.True(Loading1.isAds);
-        Run("wait 0.1");
         Assert.False(Loading1.isAds);
         Assert.Equal(2, Count(CompleteOrPauseAd));
         Assert.Equal(2, Count("ad hidden: banner TopRight"));

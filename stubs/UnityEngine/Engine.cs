@@ -144,6 +144,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static bool building;
+        static bool opened;
         static int frameCount;
         static double scaledTime;
 
@@ -159,6 +160,7 @@ namespace UnityEngine
             loading.Clear();
             routines.Clear();
             nextLevel = null;
+            opened = false;
             quit = false;
             Time.timeScale = 1;
             AudioListener.volume = 1;
@@ -171,15 +173,13 @@ namespace UnityEngine
         /// </summary>
         public static void Frame(float seconds)
         {
-            frameCount++;
-            Time.deltaTime = seconds * Time.timeScale;
-            scaledTime += Time.deltaTime;
-            Component[] components = Objects().SelectMany(o => o.components).ToArray();
-            foreach (Component c in components.Where(c => c.live && !c.started))
+            if (!opened)
             {
-                c.started = true;
-                Send(c, "Start", null);
+                Open(seconds);
             }
+            opened = false;
+            Component[] components = Objects().SelectMany(o => o.components).ToArray();
+            StartNew(components);
             foreach (Component c in components.Where(c => c.live && c.started))
             {
                 Send(c, "Update", null);
@@ -191,7 +191,23 @@ namespace UnityEngine
                     Advance(r);
                 }
             }
-            EndOfFrame();
+            EndOfFrame(seconds);
+        }
+
+        static void Open(float seconds)
+        {
+            frameCount++;
+            Time.deltaTime = seconds * Time.timeScale;
+            scaledTime += Time.deltaTime;
+        }
+
+        static void StartNew(Component[] components)
+        {
+            foreach (Component c in components.Where(c => c.live && !c.started))
+            {
+                c.started = true;
+                Send(c, "Start", null);
+            }
         }
 
         /// <summary>
@@ -320,7 +336,7 @@ namespace UnityEngine
             r.operation = r.body.Current as AsyncOperation;
         }
 
-        static void EndOfFrame()
+        static void EndOfFrame(float seconds)
         {
             foreach (Object o in destroyQueue.ToArray())
             {
@@ -351,6 +367,11 @@ namespace UnityEngine
                 loading.Remove(operation);
             }
             LoadScene(level);
+            // A new scene has run Start before any tap, key or touch reaches it, so the next frame
+            // opens now with its Start; the next Frame goes on from Update.
+            Open(seconds);
+            opened = true;
+            StartNew(Objects().SelectMany(o => o.components).ToArray());
         }
 
         /// <summary>
