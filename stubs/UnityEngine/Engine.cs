@@ -178,8 +178,7 @@ namespace UnityEngine
                 Open(seconds);
             }
             opened = false;
-            Component[] components = Objects().SelectMany(o => o.components).ToArray();
-            StartNew(components);
+            Component[] components = StartNew();
             foreach (Component c in components.Where(c => c.live && c.started))
             {
                 Send(c, "Update", null);
@@ -201,13 +200,19 @@ namespace UnityEngine
             scaledTime += Time.deltaTime;
         }
 
-        static void StartNew(Component[] components)
+        /// <summary>
+        /// Start for the live components not yet started; returns the components as they stood
+        /// before.
+        /// </summary>
+        static Component[] StartNew()
         {
+            Component[] components = Objects().SelectMany(o => o.components).ToArray();
             foreach (Component c in components.Where(c => c.live && !c.started))
             {
                 c.started = true;
                 Send(c, "Start", null);
             }
+            return components;
         }
 
         /// <summary>
@@ -371,7 +376,7 @@ namespace UnityEngine
             // opens now with its Start; the next Frame goes on from Update.
             Open(seconds);
             opened = true;
-            StartNew(Objects().SelectMany(o => o.components).ToArray());
+            StartNew();
         }
 
         /// <summary>
