@@ -271,6 +271,8 @@ public static partial class Example
         Move move = o.AddComponent<Move>();
         move.enabled = !boards;
         move.waypoints = (GameObject[])waypoints.Clone();
+        // 0.05 a frame at 60 frames a second: the 3 units a second that PassengerScript walks.
+        move.speedMoving = 0.05f;
         o.AddComponent<Animation>();
         o.AddComponent<Rigidbody>();
         o.AddComponent<BoxCollider>();

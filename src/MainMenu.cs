@@ -59,9 +59,8 @@ public class MainMenu : MonoBehaviour {
     void Update()
     {
 
-        // Escape only opens the quit prompt while the start panel is showing. GetKey repeats every
-        // frame the key is held.
-        if (Input.GetKey(KeyCode.Escape) && transform.GetChild(1).gameObject.activeInHierarchy )
+        // Escape only opens the quit prompt while the start panel is showing, once a press.
+        if (Input.GetKeyDown(KeyCode.Escape) && transform.GetChild(1).gameObject.activeInHierarchy )
         {
             GetComponent<AudioSource>().Play();
             transform.GetChild(3).gameObject.SetActive(true);

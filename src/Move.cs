@@ -42,7 +42,7 @@ public class Move : MonoBehaviour
             isChange = true;
         }
 
-        if (isChange && !isStop)
+        if (isChange && a < length)
         {
             isChange = false;
             // Reaching the target overwrites slot 0 with the next waypoint, so the original first
@@ -51,8 +51,9 @@ public class Move : MonoBehaviour
             a++;
         }
 
-        // With 3 waypoints, a goes 1, 2, 3, and movement halts once a reaches 3.
-        if (a + 1 > length)
+        // With 3 waypoints, a goes 1, 2, 3, and movement halts when the last waypoint, copied in as
+        // a went to 3, is reached.
+        if (isChange && a >= length)
         {
             isStop = true;
             print("Stop!!!!!!!!!");

@@ -122,6 +122,7 @@ public class GameplayTests : Play
         Assert.Equal("climb", Obj("Passenger2_1").GetComponent<Animation>().clip);
         Run("wait 1.1");
         Assert.False(Active("Passenger2_1"));
+        Assert.True(Vector3.Distance(Obj("Passenger2_1").transform.position, Obj("Aisle3").transform.position) < 0.1f);
         Run("wait 12");
         Assert.True(Active("MainCamera"));
         Assert.Equal("door=False", Obj("Bus").GetComponent<Animator>().ToString());

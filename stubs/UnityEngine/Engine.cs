@@ -20,9 +20,9 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key)
+        public static bool GetKeyDown(KeyCode key)
         {
-            return Engine.heldKeys.Contains(key);
+            return Engine.heldKeys.Contains(key) && !Engine.keysHeldLastFrame.Contains(key);
         }
     }
 
@@ -135,6 +135,7 @@ namespace UnityEngine
 
         public static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         public static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysHeldLastFrame = new HashSet<KeyCode>();
         public static readonly List<GameObject> roots = new List<GameObject>();
         public static bool quit;
 
@@ -155,6 +156,7 @@ namespace UnityEngine
         {
             scenes.Clear();
             heldKeys.Clear();
+            keysHeldLastFrame.Clear();
             roots.Clear();
             destroyQueue.Clear();
             loading.Clear();
@@ -190,6 +192,8 @@ namespace UnityEngine
                     Advance(r);
                 }
             }
+            keysHeldLastFrame.Clear();
+            keysHeldLastFrame.UnionWith(heldKeys);
             EndOfFrame(seconds);
         }
 
