@@ -46,11 +46,10 @@ public class GamePlay : MonoBehaviour {
 
         isComplete = false;
         isFail = false;
-        bool a = false;
-        stoplast = a;
-        stop3 = a;
-        stop2 = a;
-        stop = a;
+        stoplast = false;
+        stop3 = false;
+        stop2 = false;
+        stop = false;
         // The scene may be entered from a paused or failed state, and timeScale persists across
         // loads.
         Time.timeScale = 1;
