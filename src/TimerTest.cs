@@ -6,7 +6,6 @@ public class TimerTest : MonoBehaviour
 	public GameObject timeImg;	
 	public Text levelTime;
 	public GameObject LevelFailPanel;
-	string str;
 	float timer;
 	bool isTimer;
 	
@@ -19,8 +18,7 @@ public class TimerTest : MonoBehaviour
 		{
 			timeImg.SetActive(true);
 		}
-		str = levelTime.text;
-		timer = int.Parse(str);
+		timer = int.Parse(levelTime.text);
 		isTimer = true;
 	}
 	
