@@ -14,14 +14,14 @@ public class LevelLock : MonoBehaviour {
         {
             if(PlayerPrefs.GetInt("levels1") < (MainMenu.levelNo + 1))
             {
-                PlayerPrefs.SetInt("levels1", (MainMenu.levelNo) + 1);
+                PlayerPrefs.SetInt("levels1", MainMenu.levelNo + 1);
             }
         }
         else if(MainMenu.myMode == MainMenu.mode.challenging)
         {
             if (PlayerPrefs.GetInt("levels2") < (MainMenu.levelNo + 1))
             {
-                PlayerPrefs.SetInt("levels2", (MainMenu.levelNo) + 1);
+                PlayerPrefs.SetInt("levels2", MainMenu.levelNo + 1);
             }
         }
 
