@@ -15,7 +15,7 @@ public class PlayerScripts : MonoBehaviour {
     public GameObject[] checkPoints7;
     public GameObject[] checkPoints8;
     public static int lenght_checkPoints;
-    public static int temp,temp2;
+    public static int nextCheckPoint,checkPointCount;
     public static int dollars;
 
 
@@ -25,8 +25,8 @@ public class PlayerScripts : MonoBehaviour {
         selectChkPoints();
         dollars = 0;
         lenght_checkPoints = checkPoints.Length;
-        temp = 1;
-        temp2 = lenght_checkPoints;
+        nextCheckPoint = 1;
+        checkPointCount = lenght_checkPoints;
         for (int i=1;i<checkPoints.Length;i++)
         {
             checkPoints[i].GetComponent<Renderer>().material.color = Color.black;
@@ -49,14 +49,14 @@ public class PlayerScripts : MonoBehaviour {
             col.gameObject.SetActive(false);
             chkSound.Play();
             lenght_checkPoints--;
-            if (temp < temp2)
+            if (nextCheckPoint < checkPointCount)
             {
-                checkPoints[temp].GetComponent<Renderer>().material.color = Color.white;
-                temp++;
+                checkPoints[nextCheckPoint].GetComponent<Renderer>().material.color = Color.white;
+                nextCheckPoint++;
             }
             else
             {
-                temp++;
+                nextCheckPoint++;
             }
         }
     }
