@@ -1,6 +1,6 @@
-// Stand-in for the ad service (ads are not rebuilt; no network): the client behind the first
-// commit's IBannerClient and INativeExpressAdClient, and one for full-screen ads. Each show and
-// hide is written to the log.
+// Stand-in for the ad service (ads are not rebuilt; no network): the client behind
+// src/GoogleMobileAds' IBannerClient and INativeExpressAdClient, and one for full-screen ads. Each
+// show and hide is written to the log.
 using GoogleMobileAds.Api;
 using UnityEngine;
 
